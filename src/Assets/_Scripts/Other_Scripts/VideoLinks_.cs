@@ -1,0 +1,10 @@
+using UnityEngine;
+
+
+
+public class VideoLinks_ : MonoBehaviour {
+
+
+
+	[HideInInspector] public bool mouseUpRunning = false;
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+
+
+public class AppIcons : MonoBehaviour {
+
+
+
+	[HideInInspector] public bool mouseUpRunning = false;
+}

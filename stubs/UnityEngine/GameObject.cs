@@ -1,5 +1,6 @@
 // Stand-in for Unity's UnityEngine, not Unity itself: game objects, their components, and the messages that Unity sends by name to their scripts.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -46,12 +47,9 @@ namespace UnityEngine
 		// Calls the method of that name on every script of this object, private ones too; a method with one parameter gets value.
 		public void SendMessage(string methodName, object value = null)
 		{
-			foreach (Component component in components.ToArray())
+			foreach (MonoBehaviour script in components.OfType<MonoBehaviour>().ToArray())
 			{
-				if (component is MonoBehaviour)
-				{
-					((MonoBehaviour)component).Call(methodName, value);
-				}
+				script.Call(methodName, value);
 			}
 		}
 	}

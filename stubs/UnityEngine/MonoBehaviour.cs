@@ -1,6 +1,7 @@
 // Stand-in for Unity's UnityEngine, not Unity itself: scripts, their coroutines, game time, and the frame that the host runs.
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -66,12 +67,9 @@ namespace UnityEngine
 		{
 			Time.time += Time.deltaTime;
 			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
-			foreach (GameObject gameObject in GameObject.all)
+			foreach (GameObject gameObject in GameObject.all.FindAll(gameObject => gameObject.activeSelf))
 			{
-				if (gameObject.activeSelf)
-				{
-					scripts.AddRange(gameObject.components.FindAll(component => component is MonoBehaviour).ConvertAll(component => (MonoBehaviour)component));
-				}
+				scripts.AddRange(gameObject.components.OfType<MonoBehaviour>());
 			}
 			foreach (MonoBehaviour script in scripts.FindAll(script => !script.started))
 			{

@@ -46,6 +46,7 @@ public static class Gallery
 		PlayerLoop.Reset();
 		objects.Clear();
 		AudioClip click = new AudioClip("click", 0.2f);
+		AudioClip error = new AudioClip("error", 0.3f);
 
 		playerCollider = Add("player", "Player").AddComponent<Collider>();
 
@@ -78,7 +79,7 @@ public static class Gallery
 		{
 			AppIcon icon = Add<AppIcon>(name);
 			icon.clickSFX = click;
-			icon.errorSFX = new AudioClip("error", 0.3f);
+			icon.errorSFX = error;
 		}
 
 		ChooseAppsPlatform platform = Add<ChooseAppsPlatform>("ChooseAppsPlatform");

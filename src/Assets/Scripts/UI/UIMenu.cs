@@ -9,7 +9,7 @@ public class UIMenu : MonoBehaviour
     private Vector2 uiMenuPosition1;
     private float uiMenuOffset = 1200f;
     private float uiTop0 = -0.5f;
-    private float uiTip1 = 700f;
+    private float uiTop1 = 700f;
     private bool uiMenuMoving = false;
     private bool uiMenuOpened = true;
 
